@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Rentetor.Tools.Extensions;
 
 namespace Rentetor.MetalSlug.Characteristics
 {
