@@ -44,11 +44,13 @@ namespace Rentetor.MetalSlug.Characteristics
         /// modifier.
         /// </summary>
         public CharacteristicModifier Clone()
-            => new CharacteristicModifier()
-            {
-                _impactedCharacteristics = new List<Characteristic>(_impactedCharacteristics),
-                _implementations = _implementations,
-            };
+        {
+            var clone = CreateInstance<CharacteristicModifier>();
+            clone.name = name;
+            clone._impactedCharacteristics = new List<Characteristic>(_impactedCharacteristics);
+            clone._implementations = _implementations;
+            return clone;
+        }
 
         public override string ToString()
         {

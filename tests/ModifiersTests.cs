@@ -175,6 +175,7 @@ namespace Rentetor.MetalSlug.Characteristics.Tests
             var clone = modifier.Clone();
 
             Assert.Equal("Speed_Armor +2_x3", modifier.ToString());
+            Assert.Equal("Boost", clone.UniqueId);
             Assert.Equal(modifier.Impacted, clone.Impacted);
             Assert.NotSame(modifier.Impacted, clone.Impacted);
             Assert.Same(modifier.Implementations, clone.Implementations);
