@@ -16,12 +16,12 @@ namespace Rentetor.MetalSlug.Characteristics
         [SerializeField]
         private SpriteTarget _icon;
 
-        private void OnEnable() => UpdateText();
+        private void OnEnable() => UpdateIcon();
 
         /// <summary>
         /// Runs only on enable, so changes to the fields later need another enable to show.
         /// </summary>
-        protected void UpdateText()
+        protected void UpdateIcon()
         {
             // Without a table or a matching entry the icon keeps its last sprite.
             if (_table == null

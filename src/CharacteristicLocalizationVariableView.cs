@@ -22,10 +22,10 @@ namespace Rentetor.MetalSlug.Characteristics
         /// <summary>
         /// The same variable object is reused across calls; only its value changes.
         /// </summary>
-        protected override void SetUp(Characteristic sheet)
+        protected override void SetUp(Characteristic instance)
         {
             var variable = PersistentVariable;
-            variable.Value = sheet;
+            variable.Value = instance;
             _variable.SafeSetPersistentVariable(variable);
         }
 
