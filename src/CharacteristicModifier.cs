@@ -30,13 +30,12 @@ namespace Rentetor.MetalSlug.Characteristics
             if (!_impactedCharacteristics.Contains(characteristic))
                 return value;
 
-            var val = value;
             // Implementations run in array order, each on the result of the last; order matters,
             // e.g. +2 then x3 on 4 gives 18, but x3 then +2 gives 14.
             foreach (var modifier in _implementations)
-                val = modifier.GetModifiedValue(val);
+                value = modifier.GetModifiedValue(value);
 
-            return val;
+            return value;
         }
 
         /// <summary>

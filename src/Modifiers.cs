@@ -27,17 +27,15 @@ namespace Rentetor.MetalSlug.Characteristics
             if (_mods.IsNullOrEmpty() && _runtimeMods.IsNullOrEmpty())
                 return value;
 
-            var val = value;
-
             // Asset modifiers run before runtime ones, so a runtime set-value overrides all
             // assets.
             foreach (var mod in Mods)
-                val = mod.GetModifiedValue(val, characteristic);
+                value = mod.GetModifiedValue(value, characteristic);
 
             foreach (var mod in RuntimeMods)
-                val = mod.GetModifiedValue(val, characteristic);
+                value = mod.GetModifiedValue(value, characteristic);
 
-            return val;
+            return value;
         }
 
         public void Add(CharacteristicModifier modifier)

@@ -29,11 +29,10 @@ namespace Rentetor.MetalSlug.Characteristics
             if (_characteristic != characteristic)
                 return value;
 
-            var val = value;
             foreach (var mod in _modifications)
-                val = mod.GetModifiedValue(val);
+                value = mod.GetModifiedValue(value);
 
-            return val;
+            return value;
         }
     }
 }
