@@ -28,8 +28,8 @@ namespace Rentetor.MetalSlug.Characteristics
         }
 
         /// <summary>
-        /// Each step works on the result of the last, e.g. 10 then +2.5 gives 13 (12.5 rounds to
-        /// even 12 is not used: Mathf rounds 12.5 to 12), so check rounding when values end in .5.
+        /// Each step works on the result of the last, e.g. 10 then +2.5 gives 12, as Mathf rounds
+        /// 12.5 to the even 12, so check rounding when values end in .5.
         /// </summary>
         public int GetModifiedValue(int value)
         {
@@ -41,7 +41,7 @@ namespace Rentetor.MetalSlug.Characteristics
         /// <summary>
         /// Steps are joined with no separator, e.g. "+2x3".
         /// </summary>
-        public override string ToString() => $"{(_modifications.IsNullOrEmpty() ? "NO MODIFICATION" : _modifications.Join(""))}";
+        public override string ToString() => _modifications.IsNullOrEmpty() ? "NO MODIFICATION" : _modifications.Join("");
 
         [Serializable]
         private struct Modification
